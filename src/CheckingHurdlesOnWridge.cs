@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class CheckingHurdlesOnWridge : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () 
+	{
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+	void OnTriggerEnter(Collider other)
+	{
+		UnityEngine.Debug.Log ("Hurdle On Bridge");
+
+		if(other.gameObject.name=="WoodCrate")
+		{
+			UnityEngine.Debug.Log ("WoodCrate On Bridge");
+		}
+		if(other.gameObject.name=="Cart")
+		{
+			UnityEngine.Debug.Log ("Cart On Bridge");
+		}
+	}
+}
