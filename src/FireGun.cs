@@ -158,7 +158,7 @@ public class FireGun : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(5);
 		fire.transform.position=new Vector3(0.7128565f,fire.transform.position.y,fire.transform.position.z);
-		fire.transform.localScale= new Vector3(fire2.transform.localScale.x,fire.transform.localScale.y,15);
+		fire.transform.localScale= new Vector3(fire.transform.localScale.x,fire.transform.localScale.y,15);
 
 		fire2.transform.position=new Vector3(0.8685769f,fire2.transform.position.y,fire2.transform.position.z);
 		fire2.transform.localScale=new Vector3(fire2.transform.localScale.x,fire2.transform.localScale.y,15);

@@ -238,6 +238,7 @@ public class FullAdsController : MonoBehaviour {
 	
 	public void DisplayFullAds(string nextLevelIndex)
 	{ 
+		DisplayFullAds(-1);
 		levelToLoad = -1;
 	}
 

@@ -186,9 +186,9 @@ public class GestureSwip : MonoBehaviour {
 							
 						float currDirection = Mathf.Sign(touch.position.x - startPos.x);
 							
-						if (currDirection < 0f  && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE RIGHT
+						if (currDirection < 0f  && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE LEFT
 						{
-							lastSwipe = SwipeDirection.Right;
+							lastSwipe = SwipeDirection.Left;
 							jumping = true;
 							isMove = true;
 							PlayAnimation("jump");	
@@ -196,9 +196,9 @@ public class GestureSwip : MonoBehaviour {
 							gravity = jumpforce;
 							
 						}
-						else if (currDirection > 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true  && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false  && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE LEFT
+						else if (currDirection > 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true  && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false  && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE RIGHT
 						{
-							lastSwipe = SwipeDirection.Left;
+							lastSwipe = SwipeDirection.Right;
 							jumping = true;
 							isMove = true;
 							PlayAnimation("jump");	
@@ -264,6 +264,7 @@ public class GestureSwip : MonoBehaviour {
 			Menu.GetOriginalPosition = true;
 			Menu.PlayerStop = false;
 			enemyCollision = false;
+			stopDeathAnim = false;
 			deathTimer = 0.8f;
 		}
 		// While the power-up is active, speed is pinned at 40.4 every frame and the remaining time

@@ -70,7 +70,7 @@ public class WoodenBridge_Movement : MonoBehaviour {
 				transform.position = new Vector3 (-11.08974f, 150.04f, 8264f);
 
 			if ((player.transform.position.z) >= 8710f)
-				transform.position = new Vector3 (-11.08974f, 150.04f, 9834f);
+				transform.position = new Vector3 (-11.08974f, 150.04f, 8934f);
 
 			// The night scene uses its own distances and bridge positions, so tuning one scene
 			// does not carry over to the other.

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Coin2 : MonoBehaviour {
+
+	public static int CoinCount;
+}

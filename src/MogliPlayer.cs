@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MogliPlayer : MonoBehaviour {
+
+	public static bool enemyCollision;
+}
