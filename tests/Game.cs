@@ -7,6 +7,9 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +88,17 @@ sealed class AdServer : IDisposable {
 			}
 		}
 		app = AdsServer.Start (new[] { port.ToString (), folder });
+	}
+
+	// A server on the same place that answers the ad request with this text alone.
+	public AdServer (string answer, bool _) {
+		WebApplicationBuilder builder = WebApplication.CreateBuilder ();
+		builder.Logging.ClearProviders ();
+		app = builder.Build ();
+		app.Urls.Add ("http://127.0.0.1:" + port);
+		app.MapGet ("/AdsServletMain", () => answer);
+		app.MapGet ("/ads/{file}", (string file) => Results.Bytes (File.ReadAllBytes (Path.Combine (Placeholders, file))));
+		app.Start ();
 	}
 
 	public void Dispose () {
