@@ -112,14 +112,18 @@ public class AdsTests {
 		Assert.Null (Game.Find ("Banner").guiTexture.texture);
 	}
 
-	[Fact]
-	public void AnAnswerWithoutBeaconsStillFetchesTheImage () {
-		using (new AdServer ("{\"ResconseStatus\":\"OK\",\"AdsImage\":\"http://ads.example/ads/1.png\",\"ClickURL\":\"http://a/c\"}", true)) {
+	[Theory]
+	[InlineData (",\"beacons\":[\"http:\\/\\/ads.example\\/b\\u0031\",\"http://ads.example/b\\\"2\"]}", 2)]
+	[InlineData ("}", 0)]
+	public void TheAnswerIsReadWithItsEscapesAndEachBeaconIsFetched (string rest, int beacons) {
+		using (new AdServer ("{ \"ResconseStatus\" : \"OK\", \"AdsImage\":\"http://ads.example/ads/1.png\",\"ClickURL\":\"http:\\/\\/a\\tb\\nc\\\\\"" + rest, true)) {
 			Game.Load ("Day_Scene");
-			Game.Frames (4);
+			Game.Frames (beacons + 3);
 		}
 		Assert.Equal (FullAdsController.State.EReady, FullAdsController.getInstance ()._state);
+		Assert.Equal ("http://a\tb\nc\\", FullAdsController.getInstance ().clickURL);
 		Assert.Equal (320, Game.Find ("Banner").guiTexture.texture.width);
+		Assert.Equal (beacons, Count ("fake GET /b1") + Count ("fake GET /b\"2"));
 	}
 
 	[Theory]

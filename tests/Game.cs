@@ -62,6 +62,7 @@ sealed class AdServer : IDisposable {
 	static readonly int port = FreePort ();
 	public static readonly string Placeholders = Path.Combine (AppContext.BaseDirectory, "ads");
 	readonly WebApplication app;
+	readonly string folder;
 
 	[ModuleInitializer]
 	internal static void PointProxy () {
@@ -78,7 +79,7 @@ sealed class AdServer : IDisposable {
 
 	// Each file is a placeholder's name, or "NAME=TEXT" for a file of that text.
 	public AdServer (params string[] files) {
-		string folder = Directory.CreateTempSubdirectory ().FullName;
+		folder = Directory.CreateTempSubdirectory ().FullName;
 		foreach (string file in files) {
 			string[] parts = file.Split ('=');
 			if (parts.Length > 1) {
@@ -96,6 +97,10 @@ sealed class AdServer : IDisposable {
 		builder.Logging.ClearProviders ();
 		app = builder.Build ();
 		app.Urls.Add ("http://127.0.0.1:" + port);
+		app.Use ((context, next) => {
+			Console.WriteLine ("fake GET " + context.Request.Path);
+			return next (context);
+		});
 		app.MapGet ("/AdsServletMain", () => answer);
 		app.MapGet ("/ads/{file}", (string file) => Results.Bytes (File.ReadAllBytes (Path.Combine (Placeholders, file))));
 		app.Start ();
@@ -103,5 +108,8 @@ sealed class AdServer : IDisposable {
 
 	public void Dispose () {
 		app.StopAsync ().Wait ();
+		if (folder != null) {
+			Directory.Delete (folder, true);
+		}
 	}
 }
