@@ -257,7 +257,7 @@ public class GestureSwip : MonoBehaviour {
 		}
 		// This check sits outside the enemyCollision block, so it fires the frame the countdown
 		// crosses zero. It flags the level as failed, asks for the position reset below and rearms
-		// the 0.8 second delay for the next death.
+		// the 0.8 second delay and the death clip for the next death.
 		if (deathTimer <= 0) {
 			Menu.levelfailed = true;
 			Menu.isPlay = false;

@@ -10,6 +10,16 @@ public class AdsTests {
 
 	static int Count (string text) { return Game.Log.ToString ().Split ('\n').Count (l => l.Contains (text)); }
 
+	// How many textures an object's GUITexture shows over eight frames.
+	static int Shown (string name) {
+		HashSet<Texture> frames = new HashSet<Texture> ();
+		for (int i = 0; i < 8; i++) {
+			Game.Frames (1);
+			frames.Add (Game.Find (name).guiTexture.texture);
+		}
+		return frames.Count;
+	}
+
 	static void Die () {
 		GestureSwip.enemyCollision = true;
 		Game.Frames (30);
@@ -72,12 +82,7 @@ public class AdsTests {
 			Game.Load ("Day_Scene");
 			Game.Frames (5);
 			Die ();
-			HashSet<Texture> frames = new HashSet<Texture> ();
-			for (int i = 0; i < 8; i++) {
-				Game.Frames (1);
-				frames.Add (Ad.guiTexture.texture);
-			}
-			Assert.Equal (2, frames.Count);
+			Assert.Equal (2, Shown ("FullAds"));
 			float y = Game.Find ("LoadingSphere").transform.eulerAngles.y;
 			Game.Frames (1);
 			Assert.Equal (y + 2f, Game.Find ("LoadingSphere").transform.eulerAngles.y);
@@ -165,12 +170,7 @@ public class AdsTests {
 		using (new AdServer ("2.gif")) {
 			Game.Load ("PlayingScene");
 			Game.Frames (4);
-			HashSet<Texture> frames = new HashSet<Texture> ();
-			for (int i = 0; i < 8; i++) {
-				Game.Frames (1);
-				frames.Add (Game.Find ("Banner").guiTexture.texture);
-			}
-			Assert.Equal (2, frames.Count);
+			Assert.Equal (2, Shown ("Banner"));
 		}
 	}
 

@@ -93,7 +93,6 @@ namespace UnityEngine {
 
 	public sealed class ControllerColliderHit {
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	// A 1 x 2 x 1 box that moves, comes to rest on what it falls onto and tells its object of what it touches.
@@ -132,7 +131,7 @@ namespace UnityEngine {
 					}
 					bool touches = motion.magnitude > 0 && mine.y < otherMax.y - skin && max.y > otherMin.y + skin;
 					if (rests || touches) {
-						Engine.SendMessage (gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = go, collider = other });
+						Engine.SendMessage (gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = go });
 					}
 				}
 			}

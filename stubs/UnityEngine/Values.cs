@@ -21,7 +21,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
 		public static Vector3 back { get { return new Vector3 (0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
@@ -112,11 +111,11 @@ namespace UnityEngine {
 		public static int Range (int min, int max) { return rng.Next (min, max); }
 	}
 
-	public enum KeyCode { None, Space, LeftArrow, RightArrow, UpArrow, DownArrow, Escape }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum KeyCode { Space, LeftArrow, RightArrow, DownArrow, Escape }
+	public enum TouchPhase { Began, Moved }
 	public enum PlayMode { StopSameLayer, StopAll }
 	public enum Space { World, Self }
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, LinuxPlayer, Android }
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, LinuxPlayer }
 
 	public struct Touch {
 		public TouchPhase phase;
