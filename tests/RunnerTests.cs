@@ -128,8 +128,9 @@ public class RunnerTests {
 		Assert.Equal (1, GestureSwip.MagnateWorldCounter);
 		Assert.Equal (565f, magnet.transform.position.z);
 		Assert.Equal (545f, Game.Find ("MagnateWorld_Generator").transform.position.z);
-		Assert.All (GameObject.FindObjectOfType (typeof(MagnateWorld_Generator)) is MagnateWorld_Generator g ? new[] { g.coin1, g.coin4 } : null,
-			c => Assert.Equal (565f, c.transform.position.z));
+		MagnateWorld_Generator generator = Game.Find ("MagnateWorld_Generator").GetComponent<MagnateWorld_Generator> ();
+		Assert.Equal (565f, generator.coin1.transform.position.z);
+		Assert.Equal (565f, generator.coin4.transform.position.z);
 		Game.Frames (150);
 		Assert.False (effect.active);
 		Assert.False (GestureSwip.MagnateCatch);
