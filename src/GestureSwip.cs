@@ -756,7 +756,7 @@ public class GestureSwip : MonoBehaviour {
 		// the normal death sound.
 		if (hit.gameObject.name == "Sphere" || hit.gameObject.name == "Cart" || hit.gameObject.name == "pCube5" || hit.gameObject.name == "pCube4" || hit.gameObject.name =="BarelMoving"  || hit.gameObject.name == "Net:pCube1" ||
 		    hit.gameObject.name == "Tree_Hurdle" || hit.gameObject.name == "StoneWithRope" || hit.gameObject.name == "Whole_Cube" || hit.gameObject.name == "WoodCrate" || hit.gameObject.name == "Cactus" || hit.gameObject.name == "FireRight" || hit.gameObject.name == "FireLeft" || hit.gameObject.name == "Coconut_Tree" || hit.gameObject.name == "Tree_Long_Trunk" || hit.gameObject.name == "Start:Middle_Board" || hit.gameObject.name == "Rock"  || hit.gameObject.name == "DragonFire"  || hit.gameObject.name == "Start:Side_Wood_1" || hit.gameObject.name == "Hammer" 
-		    || hit.gameObject.name == "Pencil_Hurdle" || hit.gameObject.name == "Daylight Simple Water" || hit.gameObject.name == "httime Simple Waterter" || hit.gameObject.name == "Default") {
+		    || hit.gameObject.name == "Pencil_Hurdle" || hit.gameObject.name == "Daylight Simple Water" || hit.gameObject.name == "Nighttime Simple Water" || hit.gameObject.name == "Default") {
 			enemyCollision = true;
 
 			

@@ -273,9 +273,9 @@ public class RunnerTests {
 	}
 
 	[Theory]
-	[InlineData ("PlayingScene", "Daylight Simple Water", true)]
-	[InlineData ("Night_Scene", "Nighttime Simple Water", false)]
-	public void WaterSplashesAtMostThreeTimesUntilAReset (string level, string water, bool dies) {
+	[InlineData ("PlayingScene", "Daylight Simple Water")]
+	[InlineData ("Night_Scene", "Nighttime Simple Water")]
+	public void WaterSplashesAtMostThreeTimesUntilAReset (string level, string water) {
 		Game.Load (level);
 		Game.Play ();
 		Vector3 at = Game.Find (water).transform.position;
@@ -285,7 +285,7 @@ public class RunnerTests {
 		}
 		Assert.Equal (0, GestureSwip.waterExplosionCounter);
 		Assert.Equal (at.y + 0.5f - 3.4f, Game.Find ("Water Fountain(Clone)").transform.position.y, 3);
-		Assert.Equal (dies, GestureSwip.enemyCollision);
+		Assert.True (GestureSwip.enemyCollision);
 		Menu.GetOriginalPosition = true;
 		Game.Frames (95);
 		Assert.Null (Game.Find ("Water Fountain(Clone)"));
