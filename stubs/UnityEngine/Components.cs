@@ -71,8 +71,8 @@ namespace UnityEngine {
 		public bool isTrigger;
 		public Vector3 size = new Vector3 (1, 1, 1);
 
-		internal Vector3 Half (Vector3 at, out Vector3 max) {
-			Vector3 s = transform.localScale;
+		internal Vector3 Half (out Vector3 max) {
+			Vector3 at = transform.position, s = transform.localScale;
 			Vector3 half = new Vector3 (Math.Abs (size.x * s.x), Math.Abs (size.y * s.y), Math.Abs (size.z * s.z)) * 0.5f;
 			max = at + half;
 			return at - half;
@@ -108,31 +108,28 @@ namespace UnityEngine {
 
 		public void Move (Vector3 motion) {
 			Vector3 max;
-			float bottomBefore = Half (transform.position, out max).y;
+			float bottomBefore = Half (out max).y;
 			transform.position += motion;
 			grounded = false;
-			foreach (GameObject go in Engine.objects.ToArray ()) {
-				foreach (Component c in go.components.ToArray ()) {
-					Collider other = c as Collider;
-					if (other == null || !other.Solid (gameObject)) {
-						continue;
-					}
-					Vector3 mine = Half (transform.position, out max), otherMax, otherMin = other.Half (other.transform.position, out otherMax);
-					if (mine.x >= otherMax.x - skin || max.x <= otherMin.x + skin || mine.z >= otherMax.z - skin || max.z <= otherMin.z + skin) {
-						continue;
-					}
-					bool rests = motion.y < 0 && bottomBefore >= otherMax.y - skin && mine.y < otherMax.y;
-					if (rests) {
-						transform.position += new Vector3 (0, otherMax.y - mine.y, 0);
-						mine.y = otherMax.y;
-					}
-					if (Math.Abs (mine.y - otherMax.y) <= 0.08f) {
-						grounded = true;
-					}
-					bool touches = motion.magnitude > 0 && mine.y < otherMax.y - skin && max.y > otherMin.y + skin;
-					if (rests || touches) {
-						Engine.SendMessage (gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = go });
-					}
+			foreach (Collider other in Engine.Colliders ()) {
+				if (!other.Solid (gameObject)) {
+					continue;
+				}
+				Vector3 mine = Half (out max), otherMax, otherMin = other.Half (out otherMax);
+				if (mine.x >= otherMax.x - skin || max.x <= otherMin.x + skin || mine.z >= otherMax.z - skin || max.z <= otherMin.z + skin) {
+					continue;
+				}
+				bool rests = motion.y < 0 && bottomBefore >= otherMax.y - skin && mine.y < otherMax.y;
+				if (rests) {
+					transform.position += new Vector3 (0, otherMax.y - mine.y, 0);
+					mine.y = otherMax.y;
+				}
+				if (Math.Abs (mine.y - otherMax.y) <= 0.08f) {
+					grounded = true;
+				}
+				bool touches = motion.magnitude > 0 && mine.y < otherMax.y - skin && max.y > otherMin.y + skin;
+				if (rests || touches) {
+					Engine.SendMessage (gameObject, "OnControllerColliderHit", new ControllerColliderHit { gameObject = other.gameObject });
 				}
 			}
 		}
