@@ -179,6 +179,7 @@ public static class Levels {
 		GestureSwip runner = objects["player1"].GetComponent<GestureSwip> ();
 		runner.jumpforce = 15f;
 		runner.gravityfall = 40f;
+		runner.maxSwipeTime = 0.5f;
 	}
 
 	// The full-screen ad over the screen, its skip button in front and the loading sphere, under one root.

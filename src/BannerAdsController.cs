@@ -48,7 +48,7 @@ public class BannerAdsController : MonoBehaviour {
 	
 	void Update () {
 		
-		if(Input.touchCount > 0)
+		if(Input.touchCount > 0 && Input.touches[0].phase == TouchPhase.Began)
         {
 
            if (guiTexture.HitTest ( Input.touches[0].position ) || (Input.GetMouseButton(1))) 
@@ -197,15 +197,14 @@ public class BannerAdsController : MonoBehaviour {
  			
 			
 			
-			Texture2D imageToBeRendered=null;
-			if(www.texture.width>50)
+			Texture2D imageToBeRendered=www.texture;
+			if(imageToBeRendered.width>50)
 			{
 				if(gameObject.renderer!=null){
 					gameObject.renderer.enabled=true;
 					}
 				isGif=false;
 				GetComponent<zneGifAnimation>().enabled = false ;
-				imageToBeRendered = www.texture;				
 				if(gameObject.renderer!=null)
 				{
 					gameObject.renderer.enabled = true;

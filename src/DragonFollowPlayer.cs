@@ -66,8 +66,6 @@ public class DragonFollowPlayer : MonoBehaviour {
 
 			}
 
-			StartCoroutine("TurnAnimationWaitTime");
-
 		}
 
 
@@ -84,6 +82,7 @@ public class DragonFollowPlayer : MonoBehaviour {
 					dragonTurning=true;
 					break;
 			}
+			StartCoroutine("TurnAnimationWaitTime");
 		}
 
 		else

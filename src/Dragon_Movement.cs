@@ -49,9 +49,9 @@ public class Dragon_Movement : MonoBehaviour {
 			animation.Play("FireAnim");
 		}
 
-		if((transform.position.z - player.transform.position.z )<120)
+		if((transform.position.z - player.transform.position.z )<125)
 		{
-			if((transform.position.z - player.transform.position.z )>125)
+			if((transform.position.z - player.transform.position.z )>120)
 			{
 				dragonFire.transform.Translate(Vector3.back*Time.deltaTime);
 				Rigidbody fireRigidBody=dragonFire.AddComponent<Rigidbody>();

@@ -177,6 +177,16 @@ public class FullAdsController : MonoBehaviour {
 			www = new WWW(imageURL);
 			yield return www;
 			
+			if(www.error !=null && www.error.Length >0)
+			{
+				_state = State.EIdle;
+				
+				if (Observer != null)
+				{
+					Observer.FullAdsErrorReceived(-1);
+				}
+				yield break;
+			}
 			_state = State.EReady;
 			
 			if (Observer != null)

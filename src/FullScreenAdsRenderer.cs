@@ -26,7 +26,8 @@ using System.IO;
 		
 		if (!adsDisplayed && FullAdsController.getInstance()._state == FullAdsController.State.EReady) {
 			adsDisplayed = true;
-			if (FullAdsController.getInstance().www.texture.width > 50)
+			Texture2D adsTexture = FullAdsController.getInstance().www.texture;
+			if (adsTexture.width > 50)
 			{
 				if(gameObject.renderer!=null){
 					gameObject.renderer.enabled=true;
@@ -37,11 +38,11 @@ using System.IO;
 				if(gameObject.renderer!=null)
 				{
 					gameObject.renderer.enabled = true;
-					gameObject.renderer.material.mainTexture = FullAdsController.getInstance ().www.texture ;
+					gameObject.renderer.material.mainTexture = adsTexture ;
 				}
 				else if(gameObject.guiTexture!=null)
 				{
-					gameObject.guiTexture.texture = FullAdsController.getInstance ().www.texture;
+					gameObject.guiTexture.texture = adsTexture;
 				}
 					
 			}

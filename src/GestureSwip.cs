@@ -135,13 +135,13 @@ public class GestureSwip : MonoBehaviour {
 				lastSwipeTime = 0f;
 				couldBeSwipe = true;
 				startPos = touch.position;
-				startTime = Time.smoothDeltaTime;
+				startTime = Time.time;
 				break;
 
 			case TouchPhase.Moved:
 				if (couldBeSwipe)
 				{
-					float deltaTime = Time.smoothDeltaTime - startTime;
+					float deltaTime = Time.time - startTime;
 					float deltaPosition = (new Vector3(0f, touch.position.y, 0f) - new Vector3(0f, startPos.y, 0f)).magnitude;
 					float deltaPosition2 = (new Vector3(touch.position.x, 0f, 0f) - new Vector3(startPos.x, 0f, 0f)).magnitude;	
 
@@ -483,8 +483,13 @@ public class GestureSwip : MonoBehaviour {
 			if (controller.transform.position.z > 10050f) {
 				
 				world1.transform.position = new Vector3(25.34663f, 126.1547f, 786.5441f);
-				world2.transform.position = new Vector3(-0.8742428f, 139.4004f, 81.86145f);
-				pond1.transform.position = new Vector3(-170.7791f, 21.70756f, 244.052f);
+				if (Application.loadedLevelName == "Night_Scene") {
+					world2.transform.position = new Vector3(-11.08974f, 150.04f, -106.0403f);
+					pond1.transform.position = new Vector3(-170.7791f, 20.8f, 244.052f);
+				} else {
+					world2.transform.position = new Vector3(-0.8742428f, 139.4004f, 81.86145f);
+					pond1.transform.position = new Vector3(-170.7791f, 21.70756f, 244.052f);
+				}
 				Hurdle1.transform.position =  new Vector3(3.415504f, 137.9067f, -984.1066f);
 			   	Hurdle2.transform.position = new Vector3(-2f, 139.0561f, -800f);
 				Hurdle3.transform.position = new Vector3(2f, 137.9067f, -586.1066f);
@@ -538,9 +543,9 @@ public class GestureSwip : MonoBehaviour {
 			
 			controller.Move(Vector3.forward * powerCatchSpeed * Time.smoothDeltaTime);
 		
-			animation.Play("run");
 			if (controller.isGrounded) {
 				
+				animation.Play("run");
 				PlayAnimation("run");
 			} else {
 				
@@ -616,11 +621,14 @@ public class GestureSwip : MonoBehaviour {
 		
 		
 		// When not jumping and off the ground, the same gravity value keeps decreasing. A fall
-		// therefore speeds up until the controller touches ground.
+		// therefore speeds up until the controller touches ground, and landing clears it.
 		if (!controller.isGrounded && !jumping) {
 			
 			controller.Move(Vector3.up * gravity * Time.deltaTime);
 			gravity -= gravityfall * Time.deltaTime;
+			if (controller.isGrounded) {
+				gravity = 0;
+			}
 			
 			
 		}
@@ -757,8 +765,6 @@ public class GestureSwip : MonoBehaviour {
 		if (hit.gameObject.name == "Sphere" || hit.gameObject.name == "Cart" || hit.gameObject.name == "pCube5" || hit.gameObject.name == "pCube4" || hit.gameObject.name =="BarelMoving"  || hit.gameObject.name == "Net:pCube1" ||
 		    hit.gameObject.name == "Tree_Hurdle" || hit.gameObject.name == "StoneWithRope" || hit.gameObject.name == "Whole_Cube" || hit.gameObject.name == "WoodCrate" || hit.gameObject.name == "Cactus" || hit.gameObject.name == "FireRight" || hit.gameObject.name == "FireLeft" || hit.gameObject.name == "Coconut_Tree" || hit.gameObject.name == "Tree_Long_Trunk" || hit.gameObject.name == "Start:Middle_Board" || hit.gameObject.name == "Rock"  || hit.gameObject.name == "DragonFire"  || hit.gameObject.name == "Start:Side_Wood_1" || hit.gameObject.name == "Hammer" 
 		    || hit.gameObject.name == "Pencil_Hurdle" || hit.gameObject.name == "Daylight Simple Water" || hit.gameObject.name == "Nighttime Simple Water" || hit.gameObject.name == "Default") {
-			enemyCollision = true;
-
 			
 			FireGun.Counter2 = 0;
 			
@@ -767,11 +773,14 @@ public class GestureSwip : MonoBehaviour {
 			} else {
 				AudioSource.PlayClipAtPoint(deathSound, transform.position);
 			}
-			// The saved total is read and rewritten on each death hit, adding this run's
+			// The saved total is read and rewritten on a death's first hit, adding this run's
 			// Coin2.CoinCount to the stored "Total_Candies". For example, a stored 120 plus 15
 			// coins from this run saves 135.
-			TotalCandies = PlayerPrefs.GetInt("Total_Candies") + Coin2.CoinCount;
-			PlayerPrefs.SetInt("Total_Candies", TotalCandies);
+			if (!enemyCollision) {
+				TotalCandies = PlayerPrefs.GetInt("Total_Candies") + Coin2.CoinCount;
+				PlayerPrefs.SetInt("Total_Candies", TotalCandies);
+			}
+			enemyCollision = true;
 			
 		}
 		

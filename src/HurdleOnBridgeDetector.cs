@@ -49,9 +49,9 @@ public class HurdleOnBridgeDetector : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		hurdleOnBridge=true;
 		if(other.gameObject.name== "Cart")
 		{
+			hurdleOnBridge=true;
 			UnityEngine.Debug.Log (" Cart On Bridgee using OnTriggerEnter 2");	
 		}
 	}

@@ -22,8 +22,8 @@ public class MagnateBridge_Generator : MonoBehaviour
     void Update()
     {
 
-        // The branches are tested in order, so once the player passes z 370 this first branch wins
-        // every frame, whatever the counter is. Later branches only run while z is 370 or less.
+        // Each branch is its own if, tested in order, so the last one whose counter or distance
+        // holds sets the layout.
         if (GestureSwip.MagnateBridgeCounter == 1 || player.transform.position.z > 370)
         {
 
@@ -51,7 +51,7 @@ public class MagnateBridge_Generator : MonoBehaviour
 
         }
 
-        else if ( GestureSwip.MagnateBridgeCounter == 2 || player.transform.position.z > 2130)
+        if ( GestureSwip.MagnateBridgeCounter == 2 || player.transform.position.z > 2130)
         {
             transform.position = new Vector3(-0.8496355f, 2.116766f, 3583.7283f);
 
@@ -70,7 +70,7 @@ public class MagnateBridge_Generator : MonoBehaviour
             }
         }
 
-        else if (GestureSwip.MagnateBridgeCounter == 3 || player.transform.position.z > 3700)
+        if (GestureSwip.MagnateBridgeCounter == 3 || player.transform.position.z > 3700)
         {
             transform.position = new Vector3(-0.8496355f, 2.116766f, 4235.7285f);
 
@@ -91,7 +91,7 @@ public class MagnateBridge_Generator : MonoBehaviour
 
         }
 
-        else if (GestureSwip.MagnateBridgeCounter == 4 || player.transform.position.z > 5645)
+        if (GestureSwip.MagnateBridgeCounter == 4 || player.transform.position.z > 5645)
         {
             transform.position = new Vector3(-0.8496355f, 2.116766f, 5545.7285f);
 
@@ -111,8 +111,7 @@ public class MagnateBridge_Generator : MonoBehaviour
 
             }
         }
-        // This is a separate if, not part of the chain, so it runs after any branch above and wins
-        // whenever the counter is 0.
+        // This if runs after the branches above and wins whenever the counter is 0.
         if (GestureSwip.MagnateBridgeCounter == 0)
         {
             // Start layout: magnet at z 370, this object at 350.7283, keeping the same 19.2717

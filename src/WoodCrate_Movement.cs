@@ -51,12 +51,12 @@ public class WoodCrate_Movement : MonoBehaviour {
 			if (WoodenBridge_Movement.WoodCrateOnBridge) {
 				// A z angle of 270 means the crate lies on its side from cases 2 or 3, so it is
 				// placed higher than an upright one.
-				if (transform.eulerAngles.z == 270f)
+				if (Mathf.Approximately (transform.eulerAngles.z, 270f))
 					transform.position = new Vector3 (spawnPoint, 141.4f, player.transform.position.z + distPlayer);
 				else
 					transform.position = new Vector3 (spawnPoint, 140f, player.transform.position.z + distPlayer);
 			} else {
-				if (transform.eulerAngles.z == 270f)
+				if (Mathf.Approximately (transform.eulerAngles.z, 270f))
 					transform.position = new Vector3 (spawnPoint, 139.2252f, player.transform.position.z + distPlayer);
 				else
 					transform.position = new Vector3 (spawnPoint, 137.9067f, player.transform.position.z + distPlayer);

@@ -47,6 +47,8 @@ public class AdsTests {
 			Assert.Equal (320, Ad.guiTexture.texture.width);
 			Assert.False (Menu.levelfailed);
 			Assert.True (Menu.DnotShowMenu);
+			Host.Run ("drag:400,300");
+			Assert.NotNull (Game.Find ("AdsScene"));
 			Host.Run ("click:400,300");
 			Assert.Null (Game.Find ("AdsScene"));
 			Assert.False (FullAdsController.islevelloaded);
@@ -180,6 +182,8 @@ public class AdsTests {
 			Game.Load ("Day_Scene");
 			Game.Play ();
 			Game.Frames (5);
+			Host.Run ("drag:400,440");
+			Assert.DoesNotContain ("BannerAdsClicked", Game.Log.ToString ());
 			Host.Run ("touch:400,440");
 			Assert.Contains ("GameController BannerAdsClicked\nOpenLinkInWebView http://ads.example/click/1.png", Game.Log.ToString ());
 			Assert.True (Menu.PlayerStop);

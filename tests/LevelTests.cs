@@ -118,12 +118,13 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void DragonFliesAheadOfTheNearingRunner () {
+	public void DragonFliesAheadOfTheNearingRunnerAndLaunchesItsFire () {
 		Game.Load ("Night_Scene");
 		At ("player1", 800f);
 		Game.Frames (30);
 		Assert.Equal (925f, Game.Find ("Dragon").transform.position.z, 2);
 		Assert.Equal ("AllAnimation", Game.Find ("Dragon").GetComponent<Animation> ().playingClip);
+		Assert.NotNull (Game.Find ("DragonFire").GetComponent<Rigidbody> ());
 	}
 
 	[Theory]

@@ -48,9 +48,13 @@ public class RunnerTests {
 	}
 
 	[Fact]
-	public void NoJumpWhileABoxTheMenuOrADeathShows () {
+	public void NoJumpOnASlowDragOrWhileABoxTheMenuOrADeathShows () {
 		Game.Load ("PlayingScene");
 		Game.Play ();
+		Host.Run ("touch:400,200");
+		Game.Frames (30);
+		Host.Run ("drag:400,300");
+		Assert.Equal (GestureSwip.SwipeDirection.None, Game.Player.GetComponent<GestureSwip> ().lastSwipe);
 		Menu.ShowBox1 = true;
 		Host.Run ("touch:400,200");
 		Host.Run ("drag:400,300");
@@ -160,6 +164,10 @@ public class RunnerTests {
 		Assert.Equal (2090f, magnet.transform.position.z);
 		Game.Frames (62);
 		Assert.False (effect.active);
+		GestureSwip.MagnateBridgeCounter = 2;
+		GestureSwip.BridgeMagnateCatch = true;
+		Game.Frames (1);
+		Assert.Equal (3603f, magnet.transform.position.z);
 	}
 
 	[Theory]
@@ -263,13 +271,20 @@ public class RunnerTests {
 	[Theory]
 	[InlineData ("PlayingScene", 6301f, -786f, 50f)]
 	[InlineData ("Day_Scene", 10049.5f, -1100f, 40f)]
-	public void PassingTheTracksEndLoopsFaster (string level, float end, float start, float speed) {
+	[InlineData ("Night_Scene", 10049.5f, -1100f, 40f)]
+	public void PassingTheTracksEndLoopsFasterOnTheLevelsLayout (string level, float end, float start, float speed) {
 		Game.Load (level);
 		Game.Play ();
 		Game.Player.position = new Vector3 (Game.Player.position.x, Game.Player.position.y, end);
 		Game.Frames (2);
 		Assert.True (Game.Player.position.z < start + 2f);
 		Assert.Equal (speed, Game.Advance (10), 2);
+		GestureSwip runner = Game.Player.GetComponent<GestureSwip> ();
+		Vector3 world2 = runner.world2.transform.position, pond1 = runner.pond1.transform.position;
+		Menu.GetOriginalPosition = true;
+		Game.Frames (1);
+		Assert.Equal (world2, runner.world2.transform.position);
+		Assert.Equal (pond1, runner.pond1.transform.position);
 	}
 
 	[Theory]
@@ -278,6 +293,7 @@ public class RunnerTests {
 	public void WaterSplashesAtMostThreeTimesUntilAReset (string level, string water) {
 		Game.Load (level);
 		Game.Play ();
+		Coin2.CoinCount = 2;
 		Vector3 at = Game.Find (water).transform.position;
 		for (int i = 0; i < 5; i++) {
 			Game.Player.position = at + new Vector3 (0f, 0.5f, -0.5f);
@@ -286,6 +302,7 @@ public class RunnerTests {
 		Assert.Equal (0, GestureSwip.waterExplosionCounter);
 		Assert.Equal (at.y + 0.5f - 3.4f, Game.Find ("Water Fountain(Clone)").transform.position.y, 3);
 		Assert.True (GestureSwip.enemyCollision);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Total_Candies"));
 		Menu.GetOriginalPosition = true;
 		Game.Frames (95);
 		Assert.Null (Game.Find ("Water Fountain(Clone)"));

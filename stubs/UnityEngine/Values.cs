@@ -101,6 +101,9 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		public static float Sign (float f) { return f >= 0f ? 1f : -1f; }
+
+		// Equal within a millionth of the larger size.
+		public static bool Approximately (float a, float b) { return Math.Abs (a - b) <= 1e-6f * Math.Max (1f, Math.Max (Math.Abs (a), Math.Abs (b))); }
 	}
 
 	public static class Random {
