@@ -290,7 +290,7 @@ public class RunnerTests {
 	[Theory]
 	[InlineData ("PlayingScene", "Daylight Simple Water")]
 	[InlineData ("Night_Scene", "Nighttime Simple Water")]
-	public void WaterSplashesAtMostThreeTimesUntilAReset (string level, string water) {
+	public void WaterSplashesAtMostThreeTimesUntilAResetAndItsDeathSavesTheCandiesOnce (string level, string water) {
 		Game.Load (level);
 		Game.Play ();
 		Coin2.CoinCount = 2;
