@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 22 and 23: the full-screen and banner ads through their controllers, against the ad server stand-in.
+// The full-screen and banner ads through their controllers, against the ad server stand-in.
 public class AdsTests {
 
 	static GameObject Ad { get { return Game.Find ("FullAds"); } }

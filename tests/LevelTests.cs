@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 to 21: the level pieces' own scripts, through the example's levels.
+// The level pieces' own scripts, through the example's levels.
 public class LevelTests {
 
 	static Transform At (string name, float z) {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 11: the runner's own jobs in GestureSwip, through the example's levels.
+// The runner's own moves in GestureSwip, through the example's levels.
 public class RunnerTests {
 
 	[Theory]
