@@ -52,7 +52,7 @@ public static class Host {
 				break;
 			case "play":
 				Menu.isPlay = true;
-				Menu.DnotShowMenu = true;
+				Menu.DontShowMenu = true;
 				Menu.levelfailed = false;
 				break;
 			default:

@@ -222,7 +222,7 @@ public class FullAdsController : MonoBehaviour {
 				{
 					Application.LoadLevelAdditive("AdsScene");
 				}
-				Menu.DnotShowMenu = true;
+				Menu.DontShowMenu = true;
 				islevelloaded = true;
 				
 			}

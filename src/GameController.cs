@@ -27,7 +27,7 @@ public class GameController : MonoBehaviour, FullAdsInterface, BannerAdsInterfac
 	void CloseFullAds () {
 		Destroy(GameObject.Find("AdsScene"));
 		FullAdsController.islevelloaded = false;
-		Menu.DnotShowMenu = false;
+		Menu.DontShowMenu = false;
 	}
 
 	public void FullAdsReceived () {

@@ -37,7 +37,7 @@ public class GestureSwip : MonoBehaviour {
 	public static bool enemyCollision;
 	public static bool CoinCollided;
 	public static bool magnateCoinCollided;
-	public static bool DnotShowMenu;
+	public static bool DontShowMenu;
 	public static int CoinCounter;
 	public static int MagnateWorldCounter; 
 	public static int MagnateBridgeCounter; 
@@ -154,7 +154,7 @@ public class GestureSwip : MonoBehaviour {
 							
 						float currDirection = Mathf.Sign(touch.position.y - startPos.y);
 							
-						if (currDirection > 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE UP
+						if (currDirection > 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DontShowMenu == true && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE UP
 						{
 							lastSwipe = SwipeDirection.Up;
 							jumping = true;
@@ -163,7 +163,7 @@ public class GestureSwip : MonoBehaviour {
 							gravity = jumpforce;
 								
 						}
-						else if (currDirection < 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true  && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false  && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE DOWN
+						else if (currDirection < 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DontShowMenu == true  && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false  && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE DOWN
 						{
 							lastSwipe = SwipeDirection.Down;
 							isSlide = true;
@@ -186,7 +186,7 @@ public class GestureSwip : MonoBehaviour {
 							
 						float currDirection = Mathf.Sign(touch.position.x - startPos.x);
 							
-						if (currDirection < 0f  && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE LEFT
+						if (currDirection < 0f  && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DontShowMenu == true && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE LEFT
 						{
 							lastSwipe = SwipeDirection.Left;
 							jumping = true;
@@ -196,7 +196,7 @@ public class GestureSwip : MonoBehaviour {
 							gravity = jumpforce;
 							
 						}
-						else if (currDirection > 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true  && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false  && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE RIGHT
+						else if (currDirection > 0f && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DontShowMenu == true  && enemyCollision == false && Menu.levelfailed == false && Menu.isExit == false && Menu.ShowBox1 == false  && Menu.ShowBox2 == false && Menu.isLeaderBoardClicked == false) //SWIPE RIGHT
 						{
 							lastSwipe = SwipeDirection.Right;
 							jumping = true;
@@ -555,7 +555,7 @@ public class GestureSwip : MonoBehaviour {
 		}
 		
 		
-		if (Input.GetKey(KeyCode.Space) && jumping == false  && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true  && enemyCollision == false) {
+		if (Input.GetKey(KeyCode.Space) && jumping == false  && isSlide == false && Menu.PlayerStop == false && Menu.DontShowMenu == true  && enemyCollision == false) {
 			jumping = true;
 			isMove = true;
 			isSlide = false;
@@ -579,7 +579,7 @@ public class GestureSwip : MonoBehaviour {
 			controller.Move(Vector3.right * 50.0f * Time.deltaTime);
 		}
 		
-		if (Input.GetKey(KeyCode.DownArrow) && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DnotShowMenu == true  && enemyCollision == false) {
+		if (Input.GetKey(KeyCode.DownArrow) && jumping == false && isSlide == false && Menu.PlayerStop == false && Menu.DontShowMenu == true  && enemyCollision == false) {
 			isSlide = true;
 			isMove = true;
 			jumping = false;
@@ -742,7 +742,7 @@ public class GestureSwip : MonoBehaviour {
 		
 		if (hit.gameObject.name == "Cylinder") {
 			Menu.GetOriginalPosition = true;
-			Menu.DnotShowMenu = false;
+			Menu.DontShowMenu = false;
 			isMove = true;
 			Menu.isPlay = false;
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Menu : MonoBehaviour {
 
 	public static bool PlayerStop;
-	public static bool DnotShowMenu;
+	public static bool DontShowMenu;
 	public static bool levelfailed;
 	public static bool isExit;
 	public static bool ShowBox1;

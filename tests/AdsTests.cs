@@ -46,13 +46,13 @@ public class AdsTests {
 			Die ();
 			Assert.Equal (320, Ad.guiTexture.texture.width);
 			Assert.False (Menu.levelfailed);
-			Assert.True (Menu.DnotShowMenu);
+			Assert.True (Menu.DontShowMenu);
 			Host.Run ("drag:400,300");
 			Assert.NotNull (Game.Find ("AdsScene"));
 			Host.Run ("click:400,300");
 			Assert.Null (Game.Find ("AdsScene"));
 			Assert.False (FullAdsController.islevelloaded);
-			Assert.False (Menu.DnotShowMenu);
+			Assert.False (Menu.DontShowMenu);
 			Assert.Contains ("OpenLinkInWebView http://ads.example/click/1.png", Game.Log.ToString ());
 			Game.Frames (3);
 			Assert.Equal (FullAdsController.State.EReady, FullAdsController.getInstance ()._state);

@@ -59,7 +59,7 @@ public class RunnerTests {
 		Host.Run ("touch:400,200");
 		Host.Run ("drag:400,300");
 		Assert.Equal (GestureSwip.SwipeDirection.None, Game.Player.GetComponent<GestureSwip> ().lastSwipe);
-		Menu.DnotShowMenu = false;
+		Menu.DontShowMenu = false;
 		Host.Run ("Space");
 		GestureSwip.enemyCollision = true;
 		Host.Run ("Space");
@@ -265,7 +265,7 @@ public class RunnerTests {
 		Game.Frames (2);
 		Assert.Equal (-1100f, Game.Player.position.z);
 		Assert.False (Menu.isPlay);
-		Assert.False (Menu.DnotShowMenu);
+		Assert.False (Menu.DontShowMenu);
 	}
 
 	[Theory]
