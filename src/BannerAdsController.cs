@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class BannerAdsController : MonoBehaviour {
 
-	private const string addMainUrl = "http://ads.example/AdsServletMain?";
+	private const string adsMainUrl = "http://ads.example/AdsServletMain?";
 	public static BannerAdsInterface _observer = null;
 	public zneGifComponent _gifComponent;
 	public int refreshTime = 60;
@@ -34,7 +34,7 @@ public class BannerAdsController : MonoBehaviour {
 	
 	void Start () {		
 		
-		fetchAdsUrl = addMainUrl+"SMAppID="+FullAdsController.smAppId.ToString()+"&PlatformID="+platformId+"&SMversion=5&DeviceID="+SystemInfo.deviceUniqueIdentifier+"&SMversion=5";
+		fetchAdsUrl = adsMainUrl+"SMAppID="+FullAdsController.smAppId.ToString()+"&PlatformID="+platformId+"&SMversion=5&DeviceID="+SystemInfo.deviceUniqueIdentifier+"&SMversion=5";
 		
 		if(userAgent!=null && userAgent!="none" && userAgent.Length>0){
 			fetchAdsUrl += "&UserAgentSM=" + userAgent;

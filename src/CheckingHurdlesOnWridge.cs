@@ -15,15 +15,15 @@ public class CheckingHurdlesOnWridge : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		UnityEngine.Debug.Log ("Hurdle On Bridge");
+		Debug.Log ("Hurdle On Bridge");
 
 		if(other.gameObject.name=="WoodCrate")
 		{
-			UnityEngine.Debug.Log ("WoodCrate On Bridge");
+			Debug.Log ("WoodCrate On Bridge");
 		}
 		if(other.gameObject.name=="Cart")
 		{
-			UnityEngine.Debug.Log ("Cart On Bridge");
+			Debug.Log ("Cart On Bridge");
 		}
 	}
 }

@@ -38,14 +38,14 @@ public class Dragon_Movement : MonoBehaviour {
 		{
 			if((transform.position.z - player.transform.position.z)>15)
 			{
-				UnityEngine.Debug.Log("Now dragon moved position = "+(transform.position.z - player.transform.position.z));
+				Debug.Log("Now dragon moved position = "+(transform.position.z - player.transform.position.z));
 				animation.Play("AllAnimation");
 				transform.Translate(Vector3.forward*25*Time.deltaTime);
 			}
 		}
 		if((transform.position.z - player.transform.position.z )<15)
 		{
-			UnityEngine.Debug.Log("Else If");
+			Debug.Log("Else If");
 			animation.Play("FireAnim");
 		}
 

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class FullAdsController : MonoBehaviour {
 
-	private const string addMainUrl = "http://ads.example/AdsServletMain?";
+	private const string adsMainUrl = "http://ads.example/AdsServletMain?";
 	public enum State{ EIdle, EFetching, EReady };
 	public bool ChinaEnabled = false;
 	public bool SMAdsEnabled= false;
@@ -17,7 +17,7 @@ public class FullAdsController : MonoBehaviour {
 	private string fetchAdsUrl;
 	private string userAgent;
 	private static FullAdsController _instance;
-	public FullAdsController.State _state = FullAdsController.State.EIdle;
+	public State _state = State.EIdle;
 	public string imageURL;
 	public string clickURL;
 	public WWW www = null;
@@ -49,7 +49,7 @@ public class FullAdsController : MonoBehaviour {
 
 	void Start(){
 		_state = State.EIdle;
-		fetchAdsUrl = addMainUrl+"SMAppID="+smAppId.ToString()+"&PlatformID="+platformId+"&SMversion=5&DeviceID="+SystemInfo.deviceUniqueIdentifier+"&SMversion=5&AdsType=FullAds";
+		fetchAdsUrl = adsMainUrl+"SMAppID="+smAppId.ToString()+"&PlatformID="+platformId+"&SMversion=5&DeviceID="+SystemInfo.deviceUniqueIdentifier+"&SMversion=5&AdsType=FullAds";
 		
 		if(userAgent!=null && userAgent!="none" && userAgent.Length>0){
 			fetchAdsUrl += "&UserAgentSM=" + userAgent;
@@ -238,15 +238,15 @@ public class FullAdsController : MonoBehaviour {
 		DisplayFullAds (nextLevelIndex);
 	}
 	
-	 public void RequestAndDisplayFullAds (string nextLevelIndex)
+	 public void RequestAndDisplayFullAds (string nextLevelName)
 	{
 		levelToLoad = -1;
 		if (_state == State.EFetching)return;
 		RequestFullAds ();
-		DisplayFullAds (nextLevelIndex);
+		DisplayFullAds (nextLevelName);
 	}
 	
-	public void DisplayFullAds(string nextLevelIndex)
+	public void DisplayFullAds(string nextLevelName)
 	{ 
 		DisplayFullAds(-1);
 		levelToLoad = -1;

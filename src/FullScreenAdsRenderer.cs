@@ -52,7 +52,7 @@ using System.IO;
 				{
 					GetComponent<zneGifAnimation> ().enabled = true;
 					isGif = true;
-					System.IO.MemoryStream stream = new System.IO.MemoryStream(FullAdsController.getInstance().www.bytes);
+					MemoryStream stream = new MemoryStream(FullAdsController.getInstance().www.bytes);
 					_gifComponent.LoadGifClipByStream(stream);
 					_gifComponent.Play();
 				}

@@ -6,7 +6,7 @@ public class FullScreenSkip : MonoBehaviour {
 	void Start () {
 
 		Vector2 ss = new Vector2 (0, 0);
-	    int btnPosition = 	UnityEngine.Random.Range (1,5);
+	    int btnPosition = 	Random.Range (1,5);
 		switch (btnPosition) {
 			case 1:
 				ss.x = Screen.width/7;

@@ -43,7 +43,7 @@ public class HurdleOnBridgeDetector : MonoBehaviour {
 
 		if(hurdleOnBridge)
 		{
-			UnityEngine.Debug.Log (" Cart On Bridgee using OnTriggerEnter");	
+			Debug.Log (" Cart On Bridgee using OnTriggerEnter");	
 		}
 	}
 
@@ -52,7 +52,7 @@ public class HurdleOnBridgeDetector : MonoBehaviour {
 		if(other.gameObject.name== "Cart")
 		{
 			hurdleOnBridge=true;
-			UnityEngine.Debug.Log (" Cart On Bridgee using OnTriggerEnter 2");	
+			Debug.Log (" Cart On Bridgee using OnTriggerEnter 2");	
 		}
 	}
 
