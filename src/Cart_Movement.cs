@@ -71,17 +71,17 @@ public class Cart_Movement : MonoBehaviour {
 			posX=2f;
 			break;
 		}
-		int RandomValue2=Random.Range(210,250);
+		int distPlayer=Random.Range(210,250);
 		if(player.transform.position.z-transform.position.z>=100)
 
 		{
 			if(WoodenBridge_Movement.CartOnBridge)
 			{
-				transform.position=new Vector3(posX,142f,player.transform.position.z+RandomValue2);
+				transform.position=new Vector3(posX,142f,player.transform.position.z+distPlayer);
 			}
 			else
 			{
-				transform.position=new Vector3(posX,139.0561f,player.transform.position.z+RandomValue2);
+				transform.position=new Vector3(posX,139.0561f,player.transform.position.z+distPlayer);
 			}
 		}
 	}

@@ -11,7 +11,7 @@ public class DragonFollowPlayer : MonoBehaviour {
 	GameObject player;
 
 	int RandomValue;
-	int x=0;
+	int sideChosen=0;
 	int y;
 
 
@@ -96,16 +96,16 @@ public class DragonFollowPlayer : MonoBehaviour {
 		{
 
 			zpos-= Time.deltaTime*7f;
-			x=0;
+			sideChosen=0;
 		}
 		else
 			if(!dragonTurning)
 		{
 			zpos+=Time.deltaTime*7f;
 			
-			if(x==0)
+			if(sideChosen==0)
 			{
-				x=1;
+				sideChosen=1;
 				RandomValue=Random.Range(1,3);
 			}
 			switch(RandomValue)

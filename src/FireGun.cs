@@ -13,8 +13,8 @@ public class FireGun : MonoBehaviour {
 	
 	GameObject player;
 
-	public static int Counter2=0 ;
-	int Counter=0;
+	public static int DeathLayoutCounter=0 ;
+	int FlameResetCounter=0;
 
 	// Use this for initialization
 	void Start () 
@@ -46,12 +46,12 @@ public class FireGun : MonoBehaviour {
 				{
 					fire.transform.position=new Vector3(fire.transform.position.x+8*Time.deltaTime,fire.transform.position.y,fire.transform.position.z);
 					fire.transform.localScale= new Vector3(fire.transform.localScale.x,fire.transform.localScale.y,fire.transform.localScale.z-20.1f*Time.deltaTime);
-					Counter=0;
+					FlameResetCounter=0;
 				}
 				else
-					if(Counter==0)
+					if(FlameResetCounter==0)
 				{
-					Counter=1;
+					FlameResetCounter=1;
 					StartCoroutine(FireOriginalPosition());
 					
 				}
@@ -66,12 +66,12 @@ public class FireGun : MonoBehaviour {
 				{
 					fire2.transform.position=new Vector3(fire2.transform.position.x-8*Time.deltaTime,fire2.transform.position.y,fire2.transform.position.z);
 					fire2.transform.localScale= new Vector3(fire2.transform.localScale.x,fire2.transform.localScale.y,fire2.transform.localScale.z-20.1f*Time.deltaTime);
-					Counter=0;
+					FlameResetCounter=0;
 				}
 				else
-					if(Counter==0)
+					if(FlameResetCounter==0)
 				{
-					Counter=1;
+					FlameResetCounter=1;
 					StartCoroutine(FireOriginalPosition());
 				}
 			}
@@ -122,7 +122,7 @@ public class FireGun : MonoBehaviour {
 			{
 
 				case 1 :
-					if(Counter2==0)
+					if(DeathLayoutCounter==0)
 					{
 						transform.position=new Vector3 (8.425109f,138.7645f,-726.1028f);
 						fire.transform.position=new Vector3 (-0.3913937f,140.0721f,-730);
@@ -130,12 +130,12 @@ public class FireGun : MonoBehaviour {
 						FireGunRight.transform.position=new Vector3 (-7.5706f,138.7645f,-120);
 						fire2.transform.position=new Vector3 (0.8685769f,140.0721f,-116);
 						
-						Counter2 = 1;
+						DeathLayoutCounter = 1;
 					}
 					break;
 				
 				case 2 :
-					if(Counter2==0)
+					if(DeathLayoutCounter==0)
 
 					{
 						transform.position=new Vector3 (8.425109f,138.7645f,-120);
@@ -144,7 +144,7 @@ public class FireGun : MonoBehaviour {
 						FireGunRight.transform.position=new Vector3 (-7.5706f,138.7645f,-730);
 						fire2.transform.position=new Vector3 (0.8685769f,140.0721f,-726);
 						
-						Counter2 = 1;
+						DeathLayoutCounter = 1;
 					}
 					break;
 

@@ -142,14 +142,14 @@ public class GestureSwip : MonoBehaviour {
 				if (couldBeSwipe)
 				{
 					float deltaTime = Time.time - startTime;
-					float deltaPosition = (new Vector3(0f, touch.position.y, 0f) - new Vector3(0f, startPos.y, 0f)).magnitude;
-					float deltaPosition2 = (new Vector3(touch.position.x, 0f, 0f) - new Vector3(startPos.x, 0f, 0f)).magnitude;	
+					float deltaPositionY = (new Vector3(0f, touch.position.y, 0f) - new Vector3(0f, startPos.y, 0f)).magnitude;
+					float deltaPositionX = (new Vector3(touch.position.x, 0f, 0f) - new Vector3(startPos.x, 0f, 0f)).magnitude;	
 
 					// A vertical move must be both fast (under maxSwipeTime) and long (over
 					// minSwipeDist) to count. Up starts a jump and down starts a slide. The same
 					// long menu and state condition blocks input while any dialog, failure or
 					// death is showing.
-					if (deltaTime < maxSwipeTime && deltaPosition > minSwipeDist) //Up and Down
+					if (deltaTime < maxSwipeTime && deltaPositionY > minSwipeDist) //Up and Down
 					{
 							
 						float currDirection = Mathf.Sign(touch.position.y - startPos.y);
@@ -181,7 +181,7 @@ public class GestureSwip : MonoBehaviour {
 						
 					// A horizontal swipe in either direction also starts a jump. Both branches set
 					// the same jump state and differ only in the recorded direction.
-					if (deltaTime < maxSwipeTime && deltaPosition2 > minSwipeDist) //Left & Right
+					if (deltaTime < maxSwipeTime && deltaPositionX > minSwipeDist) //Left & Right
 					{
 							
 						float currDirection = Mathf.Sign(touch.position.x - startPos.x);
@@ -766,7 +766,7 @@ public class GestureSwip : MonoBehaviour {
 		    hit.gameObject.name == "Tree_Hurdle" || hit.gameObject.name == "StoneWithRope" || hit.gameObject.name == "Whole_Cube" || hit.gameObject.name == "WoodCrate" || hit.gameObject.name == "Cactus" || hit.gameObject.name == "FireRight" || hit.gameObject.name == "FireLeft" || hit.gameObject.name == "Coconut_Tree" || hit.gameObject.name == "Tree_Long_Trunk" || hit.gameObject.name == "Start:Middle_Board" || hit.gameObject.name == "Rock"  || hit.gameObject.name == "DragonFire"  || hit.gameObject.name == "Start:Side_Wood_1" || hit.gameObject.name == "Hammer" 
 		    || hit.gameObject.name == "Pencil_Hurdle" || hit.gameObject.name == "Daylight Simple Water" || hit.gameObject.name == "Nighttime Simple Water" || hit.gameObject.name == "Default") {
 			
-			FireGun.Counter2 = 0;
+			FireGun.DeathLayoutCounter = 0;
 			
 			if (hit.gameObject.name == "DragonFire" || hit.gameObject.name == "FireLeft" || hit.gameObject.name == "FireRight") {
 				AudioSource.PlayClipAtPoint(deathBurnSound, transform.position);

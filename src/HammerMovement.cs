@@ -8,13 +8,13 @@ public class HammerMovement : MonoBehaviour {
 
 	GameObject player;
 
-	Vector3 vec = new Vector3(-0.2546297f,151f,-600f);
+	Vector3 pivot = new Vector3(-0.2546297f,151f,-600f);
 
 
 	public AudioClip hammerSound;
 	
 	public static float speed = 30;
-	bool GoFarward=false;
+	bool GoForward=false;
 	bool GoBackward=false;
 	// Use this for initialization
 	void Start ()
@@ -44,20 +44,20 @@ public class HammerMovement : MonoBehaviour {
 			{
 				if(transform.position.x > 3)
 				{
-					GoFarward = true;
+					GoForward = true;
 					GoBackward = false;
 				}
 				
 				if(transform.position.x < -3)
 				{
 					GoBackward = true;
-					GoFarward = false;
+					GoForward = false;
 				}
 
 				if(GoBackward)
-					transform.RotateAround(vec,Vector3.forward, speed*Time.deltaTime);
-				if(GoFarward)
-					transform.RotateAround(vec,Vector3.back, speed*Time.deltaTime);
+					transform.RotateAround(pivot,Vector3.forward, speed*Time.deltaTime);
+				if(GoForward)
+					transform.RotateAround(pivot,Vector3.back, speed*Time.deltaTime);
 
 		     }
 		}

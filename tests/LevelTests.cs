@@ -82,7 +82,7 @@ public class LevelTests {
 		Game.Frames (1);
 		float left = Game.Find ("FireGunLeft").transform.position.z, right = Game.Find ("FireGunRight").transform.position.z;
 		Assert.Contains ((left, right), new[] { (-726.1028f, -120f), (-120f, -730f) });
-		Assert.Equal (1, FireGun.Counter2);
+		Assert.Equal (1, FireGun.DeathLayoutCounter);
 	}
 
 	[Fact]
