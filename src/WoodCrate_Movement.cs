@@ -21,21 +21,21 @@ public class WoodCrate_Movement : MonoBehaviour {
 
 		switch (spawnChoice) {
 		case 1:
-			if (((player.transform.position.z) - (transform.position.z)) >= 8f) {
+			if (player.transform.position.z - transform.position.z >= 8f) {
 				transform.rotation = Quaternion.Euler (0f, 180f, 0f);
 			}
 			spawnPoint = -2.857801f;
 			break;
 		
 		case 2:
-			if (((player.transform.position.z) - (transform.position.z)) >= 8f) {
+			if (player.transform.position.z - transform.position.z >= 8f) {
 				transform.rotation = Quaternion.Euler (0f, 180f, -90f);
 			}
 			spawnPoint = 0.4006412f;
 			break;
 		
 		case 3:
-			if (((player.transform.position.z) - (transform.position.z)) >= 8f) {
+			if (player.transform.position.z - transform.position.z >= 8f) {
 				transform.rotation = Quaternion.Euler (0f, 270f, -90f);
 			}
 			spawnPoint = 3.415504f;
@@ -47,7 +47,7 @@ public class WoodCrate_Movement : MonoBehaviour {
 
 		// The crate only jumps once the runner is at least 8 units past it; until then it stays
 		// put even though a lane is rolled every frame.
-		if (((player.transform.position.z) - (transform.position.z)) >= 8f) {
+		if (player.transform.position.z - transform.position.z >= 8f) {
 			if (WoodenBridge_Movement.WoodCrateOnBridge) {
 				// A z angle of 270 means the crate lies on its side from cases 2 or 3, so it is
 				// placed higher than an upright one.
